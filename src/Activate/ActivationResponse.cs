@@ -1,0 +1,6 @@
+namespace Activate
+{
+    public class ActivationResponse : OperationResponse
+    {
+    }
+}

@@ -1,0 +1,11 @@
+namespace Activate
+{
+    public enum DBStates
+    {
+        isCreated,
+        isActive,
+        isUpdated,
+        isLocked,
+        isExpire
+    }
+}

@@ -1,0 +1,9 @@
+namespace Activate
+{
+    public class LockRequest : OperationRequest
+    {
+        public LockRequest(string code, string pcid) : base("Lock", code, pcid)
+        {
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace License
+{
+    public class ConectionTimeOutError : ActivationError
+    {
+    }
+}
