@@ -78,7 +78,7 @@ namespace Client
                 }
                 catch (SocketException e)
                 {
-                    switch (e.ErrorCode)
+                    switch ((int)e.SocketErrorCode)
                     {
                         case 10061:
                             throw new ConectionError();

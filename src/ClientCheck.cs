@@ -26,7 +26,7 @@ namespace Client
             catch (SocketException e)
             {
                 Activate.CheckResponse r = new Activate.CheckResponse();
-                switch (e.ErrorCode)
+                switch ((int)e.SocketErrorCode)
                 {
                     case 10060:
                         r.es = new ConectionTimeOutError();

@@ -13,6 +13,10 @@ namespace Client
         {
 
         }
+        public ClientLock(SerwerConfiguaration cfg) : base(cfg)
+        {
+
+        }
 
         /// <summary>
         /// Check code If code is in correct state lock it, else return response with exception
@@ -22,7 +26,7 @@ namespace Client
         /// <returns></returns>
         public LockResponse Run(CheckRequest cr)
         {
-            ClientCheck cc = new ClientCheck();
+            ClientCheck cc = new ClientCheck(_cfg);
             CheckResponse r = cc.Run(cr);
 
             if (r.es != null)
@@ -48,7 +52,7 @@ namespace Client
                 }
                 catch (SocketException e)
                 {
-                    switch (e.ErrorCode)
+                    switch ((int)e.SocketErrorCode)
                     {
                         case 10061:
                             throw new ConectionError();
