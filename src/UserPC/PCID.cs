@@ -6,7 +6,7 @@ namespace UserPC
     public class PCID
     {
         /// <summary>
-        /// The MAC address of the first network interface that has one, else the machine name.
+        /// The MAC address of the first non-loopback network interface that has one, else the machine name.
         /// </summary>
         public override string ToString()
         {
