@@ -78,9 +78,9 @@ namespace Client
                 }
                 catch (SocketException e)
                 {
-                    switch ((int)e.SocketErrorCode)
+                    switch (e.SocketErrorCode)
                     {
-                        case 10061:
+                        case SocketError.ConnectionRefused:
                             throw new ConectionError();
                         default:
                             break;

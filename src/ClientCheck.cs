@@ -26,12 +26,12 @@ namespace Client
             catch (SocketException e)
             {
                 Activate.CheckResponse r = new Activate.CheckResponse();
-                switch ((int)e.SocketErrorCode)
+                switch (e.SocketErrorCode)
                 {
-                    case 10060:
+                    case SocketError.TimedOut:
                         r.es = new ConectionTimeOutError();
                         break;
-                    case 10061:
+                    case SocketError.ConnectionRefused:
                         r.es = new ConectionError();
                         break;
                     default:
