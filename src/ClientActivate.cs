@@ -70,11 +70,10 @@ namespace Client
                 {
                     connect();
                     ActivationRequest a = new ActivationRequest(
-                        cr.code.ToString(),
+                        cr.code,
                         new PCID().ToString());
                     a.host = new HostName().ToString();
-                    ar = activate(a);
-                    return ar;
+                    return activate(a);
                 }
                 catch (SocketException e)
                 {

@@ -44,7 +44,7 @@ namespace Client
                     connect();
 
                     LockRequest lr = new LockRequest(
-                         cr.code.ToString(),
+                         cr.code,
                          new PCID().ToString());
 
                     return lockTheCode(lr);

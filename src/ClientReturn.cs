@@ -46,7 +46,7 @@ namespace Client
                     connect();
                     
                     ReturnRequest rr = new ReturnRequest(
-                        cr.code.ToString(),
+                        cr.code,
                         cr.PC);
 
                     return returnTheCode(rr);
