@@ -45,10 +45,10 @@ namespace Client
                 disconnect();
             }
         }
-        private Activate.CheckResponse askForState(Activate.CheckRequest ar)
+        private Activate.CheckResponse askForState(Activate.CheckRequest cr)
         {
             BinaryWriter bw = new BinaryWriter(_connection.GetStream());
-            bw.Write(ar.ToString());
+            bw.Write(cr.ToString());
             try
             {
                 BinaryReader br = new BinaryReader(_connection.GetStream());

@@ -75,12 +75,12 @@ namespace Client
         /// <summary>
         /// Run lock operation on server.
         /// </summary>
-        /// <param name="ar">the information about code, host and pc</param>
-        private LockResponse lockTheCode(LockRequest ar)
+        /// <param name="lr">the information about code and pc</param>
+        private LockResponse lockTheCode(LockRequest lr)
         {
 
             BinaryWriter bw = new BinaryWriter(_connection.GetStream());
-            bw.Write(ar.ToString());
+            bw.Write(lr.ToString());
             try
             {
                 BinaryReader br = new BinaryReader(_connection.GetStream());

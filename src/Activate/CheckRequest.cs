@@ -2,7 +2,7 @@ namespace Activate
 {
     public class CheckRequest : OperationRequest
     {
-        public CheckRequest(string code, string PC) : base("Check", code, PC)
+        public CheckRequest(string code, string pc) : base("Check", code, pc)
         {
         }
     }
